@@ -15,6 +15,8 @@ using Org.BouncyCastle.Pkcs;
 using Org.BouncyCastle.Security;
 using Org.BouncyCastle.X509;
 using System.Security.Cryptography.Pkcs;
+using System.util;
+using PdfPKCS7 = iTextSharp.text.pdf.PdfPkcs7;
 
 namespace SAGPdfSigner
 {
@@ -96,7 +98,7 @@ namespace SAGPdfSigner
             try
             {
                 // Processing XMP info
-                Hashtable Misc = new Hashtable();
+                NullValueDictionary<string, string> Misc = new NullValueDictionary<string, string>();
                 // MiscInf must have at least 7 elements, with index 0 unused. A shorter array
                 // throws and returns "-3" plus the message.
                 Misc.Add("Author", MiscInf[1]);
@@ -116,7 +118,8 @@ namespace SAGPdfSigner
                 // Read the PDF file
                 PdfReader RdrFil = new PdfReader(inputPDF);
                 // Create signer
-                PdfStamper Stm = PdfStamper.CreateSignature(RdrFil, new FileStream(OutputPDF, FileMode.Create, FileAccess.Write), '\\', "\\0", true);
+                FileStream OutFl = new FileStream(OutputPDF, FileMode.Create, FileAccess.Write);
+                PdfStamper Stm = PdfStamper.CreateSignature(RdrFil, OutFl, '\\', null, true);
 
                 // Add XMP info
                 Stm.MoreInfo = Misc;
@@ -134,7 +137,7 @@ namespace SAGPdfSigner
 
                 // Here the private key and the chain come from the PKCS#12 file, and iTextSharp
                 // signs with them itself on close.
-                signApp.SetCrypto(akp1, chain1, null, PdfSignatureAppearance.WINCER_SIGNED);
+                signApp.SetCrypto(akp1, chain1, null, PdfSignatureAppearance.WincerSigned);
 
                 signApp.SignDate = DateTime.Now;
                 signApp.Reason = SigReason;
@@ -160,6 +163,7 @@ namespace SAGPdfSigner
 
                 // Closing the stamper signs the document and writes OutputPDF.
                 Stm.Close();
+                OutFl.Close();
             }
             catch (Exception ex)
             {
@@ -204,7 +208,8 @@ namespace SAGPdfSigner
             try
             {
                 // Read Certificates from pfx
-                Pkcs12Store P12 = new Pkcs12Store(new FileStream(CertFl, FileMode.Open, FileAccess.Read), Conversions.ToCharArrayRankOne(CertPwd));
+                Pkcs12Store P12 = new Pkcs12StoreBuilder().Build();
+                P12.Load(new FileStream(CertFl, FileMode.Open, FileAccess.Read), Conversions.ToCharArrayRankOne(CertPwd));
 
                 // Uses the first alias that holds a private key. If no alias does, skey keeps the
                 // last alias seen.
@@ -273,7 +278,8 @@ namespace SAGPdfSigner
                 // Read the PDF file
                 PdfReader RdrFil = new PdfReader(inputPDF);
                 // Create signer
-                PdfStamper Stm = PdfStamper.CreateSignature(RdrFil, new FileStream(OutputPDF, FileMode.Create, FileAccess.Write), '\\', "\\0", true);
+                FileStream OutFl = new FileStream(OutputPDF, FileMode.Create, FileAccess.Write);
+                PdfStamper Stm = PdfStamper.CreateSignature(RdrFil, OutFl, '\\', null, true);
 
                 // Visible signature
                 PdfSignatureAppearance signApp = Stm.SignatureAppearance;
@@ -311,7 +317,7 @@ namespace SAGPdfSigner
                 }
 
                 // The SHA-1 subfilter must agree with the SHA1 digest computed below.
-                PdfSignature Signature = new PdfSignature(PdfName.ADOBE_PPKMS, PdfName.ADBE_PKCS7_SHA1);
+                PdfSignature Signature = new PdfSignature(PdfName.AdobePpkms, PdfName.AdbePkcs7Sha1);
                 Signature.Date = new PdfDate(signApp.SignDate);
                 // The signer name is the CN of the only certificate in chain2.
                 Signature.Name = PdfPKCS7.GetSubjectFields(chain2[0]).GetField("CN");
@@ -333,10 +339,10 @@ namespace SAGPdfSigner
 
                 signApp.CryptoDictionary = Signature;
 
-                Hashtable Exc = new Hashtable();
+                NullValueDictionary<PdfName, int> Exc = new NullValueDictionary<PdfName, int>();
                 // Reserves 8002 characters for /Contents. The signature is written as hex, so 4000
                 // bytes become 8000 hex digits plus the two angle brackets: 4000 * 2 + 2 = 8002.
-                Exc[PdfName.CONTENTS] = 8002;
+                Exc[PdfName.Contents] = 8002;
                 // Must run after CryptoDictionary and all appearance settings. After PreClose, the
                 // layout is fixed and only /Contents can be filled in.
                 signApp.PreClose(Exc);
@@ -377,10 +383,11 @@ namespace SAGPdfSigner
                 // Array.Copy throw, which ends in the "-3" result.
                 var Fl1 = new byte[4000];
                 Array.Copy(ecpk1, 0, Fl1, 0, ecpk1.Length);
-                Dct.Put(PdfName.CONTENTS, new PdfString(Fl1).SetHexWriting(true));
+                Dct.Put(PdfName.Contents, new PdfString(Fl1).SetHexWriting(true));
 
                 // Writes the signature into the reserved gap and finishes the output file.
                 signApp.Close(Dct);
+                OutFl.Close();
             }
             catch (Exception ex)
             {

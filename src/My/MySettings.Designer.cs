@@ -1,0 +1,20 @@
+namespace SAGPdfSigner.My
+{
+    using System.CodeDom.Compiler;
+    using System.Configuration;
+    using System.Runtime.CompilerServices;
+
+    [CompilerGenerated, GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "8.0.0.0")]
+    internal sealed partial class MySettings : ApplicationSettingsBase
+    {
+        private static MySettings defaultInstance = (MySettings)Synchronized(new MySettings());
+
+        public static MySettings Default
+        {
+            get
+            {
+                return defaultInstance;
+            }
+        }
+    }
+}
