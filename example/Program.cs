@@ -27,7 +27,7 @@ namespace SAGPdfSigner.Example
             SAGPdfMain Signer = new SAGPdfMain();
             Signer.InitData(args[0]);
 
-            Console.WriteLine((FromFile ? "SelectCertificate1: " + Signer.SelectCertificate1(args[3], args[4]) : "SelectCertificate2: " + Signer.SelectCertificate2()));
+            Console.WriteLine(FromFile ? "SelectCertificate1: " + Signer.SelectCertificate1(args[3], args[4]) : "SelectCertificate2: " + Signer.SelectCertificate2());
             Console.WriteLine("GetMiscInfo SUB CN: " + Signer.GetMiscInfo("SUB", "CN"));
 
             string Result = FromFile
