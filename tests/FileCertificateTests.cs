@@ -7,13 +7,6 @@ namespace SAGPdfSigner.Tests
     /// <summary>SelectCertificate1 on a PKCS#12 file, SignDoc1 and GetMiscInfo.</summary>
     public class FileCertificateTests
     {
-        private static SAGPdfMain Selected()
-        {
-            SAGPdfMain main = Fixtures.Initialized();
-            Assert.Equal("1", main.SelectCertificate1(Fixtures.Data("signer.pfx"), "test"));
-            return main;
-        }
-
         private static string Sign(SAGPdfMain main, string input, string output, string page)
         {
             return main.SignDoc1("Sig1", Fixtures.MiscInf, input, output, "Approved", "signer@example.com", "Vienna", Fixtures.XY, new[] { "", page, "3" });
@@ -23,7 +16,7 @@ namespace SAGPdfSigner.Tests
         public void SignDoc1WritesAVerifiedSignatureWithTheDocumentInfo()
         {
             string output = Fixtures.TempPdf();
-            Assert.Equal("1", Sign(Selected(), Fixtures.InputPdf(), output, "0"));
+            Assert.Equal("1", Sign(Fixtures.FileSelected(), Fixtures.InputPdf(), output, "0"));
 
             PdfReader reader = new PdfReader(output);
             Assert.Contains("Sig1", reader.AcroFields.GetSignatureNames());
@@ -43,7 +36,7 @@ namespace SAGPdfSigner.Tests
         public void AppOpts1ChoosesThePageAndFallsBackToTheLast(string page, int expected)
         {
             string output = Fixtures.TempPdf();
-            Assert.Equal("1", Sign(Selected(), Fixtures.InputPdf(), output, page));
+            Assert.Equal("1", Sign(Fixtures.FileSelected(), Fixtures.InputPdf(), output, page));
             Assert.Equal(expected, (int)new PdfReader(output).AcroFields.GetFieldPositions("Sig1")[0]);
         }
 
@@ -65,7 +58,7 @@ namespace SAGPdfSigner.Tests
         [Fact]
         public void GetMiscInfoReadsTheFileCertificate()
         {
-            SAGPdfMain main = Selected();
+            SAGPdfMain main = Fixtures.FileSelected();
             Assert.Equal("SAG File Signer", main.GetMiscInfo("SUB", "CN"));
             Assert.Equal("SAG Test CA", main.GetMiscInfo("ISS", "CN"));
             Assert.Equal("4660", main.GetMiscInfo("SERIALNUMBER", ""));

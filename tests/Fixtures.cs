@@ -47,5 +47,13 @@ namespace SAGPdfSigner.Tests
             main.InitData(InitValue);
             return main;
         }
+
+        /// <summary>An initialized SAGPdfMain with the PKCS#12 test certificate selected.</summary>
+        public static SAGPdfMain FileSelected()
+        {
+            SAGPdfMain main = Initialized();
+            Xunit.Assert.Equal("1", main.SelectCertificate1(Data("signer.pfx"), "test"));
+            return main;
+        }
     }
 }

@@ -74,8 +74,7 @@ namespace SAGPdfSigner.Tests
         [Fact]
         public void GetMiscInfoPrefersTheFileCertificate()
         {
-            SAGPdfMain main = Fixtures.Initialized();
-            Assert.Equal("1", main.SelectCertificate1(Fixtures.Data("signer.pfx"), "test"));
+            SAGPdfMain main = Fixtures.FileSelected();
             Assert.Equal("1", Select(main));
             Assert.Equal("SAG File Signer", main.GetMiscInfo("SUB", "CN"));
         }
