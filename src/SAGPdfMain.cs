@@ -95,6 +95,9 @@ namespace SAGPdfSigner
                 return OtpKey;
             }
 
+            // Declared outside the try, so that the catch can release them.
+            PdfReader RdrFil = null;
+            FileStream OutFl = null;
             try
             {
                 // Processing XMP info
@@ -116,9 +119,9 @@ namespace SAGPdfSigner
                 XMPwr.Close();
 
                 // Read the PDF file
-                PdfReader RdrFil = new PdfReader(inputPDF);
+                RdrFil = new PdfReader(inputPDF);
                 // Create signer
-                FileStream OutFl = new FileStream(OutputPDF, FileMode.Create, FileAccess.Write);
+                OutFl = new FileStream(OutputPDF, FileMode.Create, FileAccess.Write);
                 PdfStamper Stm = PdfStamper.CreateSignature(RdrFil, OutFl, '\\', null, true);
 
                 // Add XMP info
@@ -172,6 +175,9 @@ namespace SAGPdfSigner
                 // Unlike the certificate methods, the sign methods append the exception message
                 // after "-3 ".
                 OtpKey = "-3 " + ex1.Message.ToString();
+                // Releases the output file and the reader that the failure left open.
+                if (OutFl != null) OutFl.Close();
+                if (RdrFil != null) RdrFil.Close();
                 ProjectData.ClearProjectError();
                 return OtpKey;
             }
@@ -273,12 +279,15 @@ namespace SAGPdfSigner
                 return OtpKey;
             }
 
+            // Declared outside the try, so that the catch can release them.
+            PdfReader RdrFil = null;
+            FileStream OutFl = null;
             try
             {
                 // Read the PDF file
-                PdfReader RdrFil = new PdfReader(inputPDF);
+                RdrFil = new PdfReader(inputPDF);
                 // Create signer
-                FileStream OutFl = new FileStream(OutputPDF, FileMode.Create, FileAccess.Write);
+                OutFl = new FileStream(OutputPDF, FileMode.Create, FileAccess.Write);
                 PdfStamper Stm = PdfStamper.CreateSignature(RdrFil, OutFl, '\\', null, true);
 
                 // Visible signature
@@ -394,6 +403,9 @@ namespace SAGPdfSigner
                 ProjectData.SetProjectError(ex);
                 var ex1 = ex;
                 OtpKey = "-3 " + ex1.Message.ToString();
+                // Releases the output file and the reader that the failure left open.
+                if (OutFl != null) OutFl.Close();
+                if (RdrFil != null) RdrFil.Close();
                 ProjectData.ClearProjectError();
                 return OtpKey;
             }
