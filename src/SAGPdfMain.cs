@@ -16,7 +16,6 @@ using Org.BouncyCastle.Security;
 using Org.BouncyCastle.X509;
 using System.Security.Cryptography.Pkcs;
 using System.util;
-using PdfPKCS7 = iTextSharp.text.pdf.PdfPkcs7;
 
 namespace SAGPdfSigner
 {
@@ -329,7 +328,7 @@ namespace SAGPdfSigner
                 PdfSignature Signature = new PdfSignature(PdfName.AdobePpkms, PdfName.AdbePkcs7Sha1);
                 Signature.Date = new PdfDate(signApp.SignDate);
                 // The signer name is the CN of the only certificate in chain2.
-                Signature.Name = PdfPKCS7.GetSubjectFields(chain2[0]).GetField("CN");
+                Signature.Name = PdfPkcs7.GetSubjectFields(chain2[0]).GetField("CN");
 
                 // Empty strings are left out of the signature dictionary rather than written as
                 // empty entries.
@@ -539,11 +538,11 @@ namespace SAGPdfSigner
                 {
                     if (Operators.CompareString(InfTyp, "SUB", false) == 0)
                     {
-                        InfInfo = PdfPKCS7.GetSubjectFields(chain1[0]).GetField(InfFld);
+                        InfInfo = PdfPkcs7.GetSubjectFields(chain1[0]).GetField(InfFld);
 
                         try
                         {
-                            var L1 = PdfPKCS7.GetSubjectFields(chain1[0]).GetFieldArray(InfFld);
+                            var L1 = PdfPkcs7.GetSubjectFields(chain1[0]).GetFieldArray(InfFld);
                             // With three or more values for the field, the last one is returned.
                             // With one or two, the GetField result stays.
                             if (L1.Count >= 3)
@@ -563,11 +562,11 @@ namespace SAGPdfSigner
                     }
                     else if (Operators.CompareString(InfTyp, "ISS", false) == 0)
                     {
-                        InfInfo = PdfPKCS7.GetIssuerFields(chain1[0]).GetField(InfFld);
+                        InfInfo = PdfPkcs7.GetIssuerFields(chain1[0]).GetField(InfFld);
 
                         try
                         {
-                            var L1 = PdfPKCS7.GetIssuerFields(chain1[0]).GetFieldArray(InfFld);
+                            var L1 = PdfPkcs7.GetIssuerFields(chain1[0]).GetFieldArray(InfFld);
                             if (L1.Count >= 3)
                             {
                                 var ix = checked(L1.Count - 1);
@@ -591,11 +590,11 @@ namespace SAGPdfSigner
                 {
                     if (Operators.CompareString(InfTyp, "SUB", false) == 0)
                     {
-                        InfInfo = PdfPKCS7.GetSubjectFields(chain2[0]).GetField(InfFld);
+                        InfInfo = PdfPkcs7.GetSubjectFields(chain2[0]).GetField(InfFld);
 
                         try
                         {
-                            var L1 = PdfPKCS7.GetSubjectFields(chain2[0]).GetFieldArray(InfFld);
+                            var L1 = PdfPkcs7.GetSubjectFields(chain2[0]).GetFieldArray(InfFld);
                             if (L1.Count >= 3)
                             {
                                 var ix = checked(L1.Count - 1);
@@ -611,11 +610,11 @@ namespace SAGPdfSigner
                     }
                     else if (Operators.CompareString(InfTyp, "ISS", false) == 0)
                     {
-                        InfInfo = PdfPKCS7.GetIssuerFields(chain2[0]).GetField(InfFld);
+                        InfInfo = PdfPkcs7.GetIssuerFields(chain2[0]).GetField(InfFld);
 
                         try
                         {
-                            var L1 = PdfPKCS7.GetIssuerFields(chain2[0]).GetFieldArray(InfFld);
+                            var L1 = PdfPkcs7.GetIssuerFields(chain2[0]).GetFieldArray(InfFld);
                             if (L1.Count >= 3)
                             {
                                 var ix = checked(L1.Count - 1);
