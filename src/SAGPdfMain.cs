@@ -170,10 +170,9 @@ namespace SAGPdfSigner
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var ex1 = ex;
                 // Unlike the certificate methods, the sign methods append the exception message
                 // after "-3 ".
-                OtpKey = "-3 " + ex1.Message.ToString();
+                OtpKey = "-3 " + ex.Message;
                 // Releases the output file and the reader that the failure left open.
                 if (OutFl != null) OutFl.Close();
                 if (RdrFil != null) RdrFil.Close();
@@ -230,13 +229,10 @@ namespace SAGPdfSigner
                 Cch = P12.GetCertificateChain(skey);
                 // The array is the same length as the stored chain, with the end certificate at
                 // index 0.
-                chain1 = new Org.BouncyCastle.X509.X509Certificate[Cch.Length - 1 + 1];
+                chain1 = new Org.BouncyCastle.X509.X509Certificate[Cch.Length];
 
-                {
-                    int loopTo = Cch.Length - 1;
-                    for (k1 = 0; k1 <= loopTo; k1++)
-                        chain1[k1] = Cch[k1].Certificate;
-                }
+                for (k1 = 0; k1 < Cch.Length; k1++)
+                    chain1[k1] = Cch[k1].Certificate;
 
                 // Complete. = 1
                 SelKey = "1";
@@ -246,8 +242,6 @@ namespace SAGPdfSigner
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var ex1 = ex;
-
                 // Certificate read error = -3
                 SelKey = "-3";
                 ProjectData.ClearProjectError();
@@ -366,7 +360,6 @@ namespace SAGPdfSigner
                 // Hashes only the byte ranges outside the reserved /Contents gap. It reads in
                 // 8192-byte chunks until Read returns 0.
                 Stream Stm1 = signApp.RangeStream;
-                DtL8192 = 0;
                 while (true)
                 {
                     DtL8192 = Stm1.Read(Bfr, 0, 8192);
@@ -400,8 +393,7 @@ namespace SAGPdfSigner
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var ex1 = ex;
-                OtpKey = "-3 " + ex1.Message.ToString();
+                OtpKey = "-3 " + ex.Message;
                 // Releases the output file and the reader that the failure left open.
                 if (OutFl != null) OutFl.Close();
                 if (RdrFil != null) RdrFil.Close();
@@ -477,8 +469,6 @@ namespace SAGPdfSigner
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var ex1 = ex;
-
                 // Certificate read error = -3
                 SelKey = "-3";
                 ProjectData.ClearProjectError();
@@ -547,15 +537,13 @@ namespace SAGPdfSigner
                             // With one or two, the GetField result stays.
                             if (L1.Count >= 3)
                             {
-                                var ix = checked(L1.Count - 1);
-                                InfInfo = L1[ix].ToString();
+                                InfInfo = L1[L1.Count - 1];
                             }
                         }
                         catch (Exception ex)
                         {
                             // A failure here keeps the GetField value already in InfInfo.
                             ProjectData.SetProjectError(ex);
-                            var ex1 = ex;
                             ProjectData.ClearProjectError();
                         }
 
@@ -569,14 +557,12 @@ namespace SAGPdfSigner
                             var L1 = PdfPkcs7.GetIssuerFields(chain1[0]).GetFieldArray(InfFld);
                             if (L1.Count >= 3)
                             {
-                                var ix = checked(L1.Count - 1);
-                                InfInfo = L1[ix].ToString();
+                                InfInfo = L1[L1.Count - 1];
                             }
                         }
                         catch (Exception ex)
                         {
                             ProjectData.SetProjectError(ex);
-                            var ex1 = ex;
                             ProjectData.ClearProjectError();
                         }
 
@@ -597,14 +583,12 @@ namespace SAGPdfSigner
                             var L1 = PdfPkcs7.GetSubjectFields(chain2[0]).GetFieldArray(InfFld);
                             if (L1.Count >= 3)
                             {
-                                var ix = checked(L1.Count - 1);
-                                InfInfo = L1[ix].ToString();
+                                InfInfo = L1[L1.Count - 1];
                             }
                         }
                         catch (Exception ex)
                         {
                             ProjectData.SetProjectError(ex);
-                            var ex1 = ex;
                             ProjectData.ClearProjectError();
                         }
                     }
@@ -617,15 +601,12 @@ namespace SAGPdfSigner
                             var L1 = PdfPkcs7.GetIssuerFields(chain2[0]).GetFieldArray(InfFld);
                             if (L1.Count >= 3)
                             {
-                                var ix = checked(L1.Count - 1);
-                                InfInfo = L1[ix].ToString();
+                                InfInfo = L1[L1.Count - 1];
                             }
                         }
                         catch (Exception ex)
                         {
                             ProjectData.SetProjectError(ex);
-                            var ex1 = ex;
-
                             ProjectData.ClearProjectError();
                         }
                     }
@@ -635,7 +616,6 @@ namespace SAGPdfSigner
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var ex1 = ex;
                 // An error here returns "-1", the same code used for a failed InitData check.
                 InfInfo = "-1";
                 ProjectData.ClearProjectError();
