@@ -191,7 +191,7 @@ namespace SAGPdfSigner
             string SelKey;
             string skey;
             Org.BouncyCastle.Pkcs.X509CertificateEntry[] Cch;
-            IEnumerator V3;
+            IEnumerator AliasEnum;
             int k1;
 
             // Init. 0
@@ -217,10 +217,10 @@ namespace SAGPdfSigner
 
                 // Uses the first alias that holds a private key. If no alias does, skey keeps the
                 // last alias seen.
-                V3 = P12.Aliases.GetEnumerator();
-                while (V3.MoveNext())
+                AliasEnum = P12.Aliases.GetEnumerator();
+                while (AliasEnum.MoveNext())
                 {
-                    skey = Conversions.ToString(V3.Current);
+                    skey = Conversions.ToString(AliasEnum.Current);
                     if (P12.IsKeyEntry(skey))
                         break;
                 }
@@ -349,23 +349,23 @@ namespace SAGPdfSigner
                 // layout is fixed and only /Contents can be filled in.
                 signApp.PreClose(Exc);
 
-                int DtL8192;
+                int ReadLen;
                 byte[] Bfr;
                 SHA1 sha11;
 
-                DtL8192 = 0;
+                ReadLen = 0;
                 Bfr = new byte[8192];
                 sha11 = new SHA1CryptoServiceProvider();
 
                 // Hashes only the byte ranges outside the reserved /Contents gap. It reads in
                 // 8192-byte chunks until Read returns 0.
-                Stream Stm1 = signApp.RangeStream;
+                Stream RngStm = signApp.RangeStream;
                 while (true)
                 {
-                    DtL8192 = Stm1.Read(Bfr, 0, 8192);
-                    if (DtL8192 <= 0)
+                    ReadLen = RngStm.Read(Bfr, 0, 8192);
+                    if (ReadLen <= 0)
                         break;
-                    sha11.TransformBlock(Bfr, 0, DtL8192, Bfr, 0);
+                    sha11.TransformBlock(Bfr, 0, ReadLen, Bfr, 0);
                 }
 
                 // A zero-length final block completes the SHA-1 state so that sha11.Hash can be
@@ -374,7 +374,7 @@ namespace SAGPdfSigner
 
                 // Not detached, so the 20-byte hash itself is embedded as the CMS content. The
                 // signing runs through card2, so the private key never enters this code.
-                byte[] ecpk1 = SignMsg(sha11.Hash, card2, false);
+                byte[] SigCms = SignMsg(sha11.Hash, card2, false);
 
                 PdfDictionary Dct;
                 // Code to fit new signature in pre-arranged blocks
@@ -382,9 +382,9 @@ namespace SAGPdfSigner
                 // Must stay at 4000 bytes to match the 8002 reserved above. Trailing zero bytes
                 // pad the CMS blob to fill the space. A blob longer than 4000 bytes makes
                 // Array.Copy throw, which ends in the "-3" result.
-                var Fl1 = new byte[4000];
-                Array.Copy(ecpk1, 0, Fl1, 0, ecpk1.Length);
-                Dct.Put(PdfName.Contents, new PdfString(Fl1).SetHexWriting(true));
+                var SigBuf = new byte[4000];
+                Array.Copy(SigCms, 0, SigBuf, 0, SigCms.Length);
+                Dct.Put(PdfName.Contents, new PdfString(SigBuf).SetHexWriting(true));
 
                 // Writes the signature into the reserved gap and finishes the output file.
                 signApp.Close(Dct);
@@ -532,12 +532,12 @@ namespace SAGPdfSigner
 
                         try
                         {
-                            var L1 = PdfPkcs7.GetSubjectFields(chain1[0]).GetFieldArray(InfFld);
+                            var Vals = PdfPkcs7.GetSubjectFields(chain1[0]).GetFieldArray(InfFld);
                             // With three or more values for the field, the last one is returned.
                             // With one or two, the GetField result stays.
-                            if (L1.Count >= 3)
+                            if (Vals.Count >= 3)
                             {
-                                InfInfo = L1[L1.Count - 1];
+                                InfInfo = Vals[Vals.Count - 1];
                             }
                         }
                         catch (Exception ex)
@@ -554,10 +554,10 @@ namespace SAGPdfSigner
 
                         try
                         {
-                            var L1 = PdfPkcs7.GetIssuerFields(chain1[0]).GetFieldArray(InfFld);
-                            if (L1.Count >= 3)
+                            var Vals = PdfPkcs7.GetIssuerFields(chain1[0]).GetFieldArray(InfFld);
+                            if (Vals.Count >= 3)
                             {
-                                InfInfo = L1[L1.Count - 1];
+                                InfInfo = Vals[Vals.Count - 1];
                             }
                         }
                         catch (Exception ex)
@@ -580,10 +580,10 @@ namespace SAGPdfSigner
 
                         try
                         {
-                            var L1 = PdfPkcs7.GetSubjectFields(chain2[0]).GetFieldArray(InfFld);
-                            if (L1.Count >= 3)
+                            var Vals = PdfPkcs7.GetSubjectFields(chain2[0]).GetFieldArray(InfFld);
+                            if (Vals.Count >= 3)
                             {
-                                InfInfo = L1[L1.Count - 1];
+                                InfInfo = Vals[Vals.Count - 1];
                             }
                         }
                         catch (Exception ex)
@@ -598,10 +598,10 @@ namespace SAGPdfSigner
 
                         try
                         {
-                            var L1 = PdfPkcs7.GetIssuerFields(chain2[0]).GetFieldArray(InfFld);
-                            if (L1.Count >= 3)
+                            var Vals = PdfPkcs7.GetIssuerFields(chain2[0]).GetFieldArray(InfFld);
+                            if (Vals.Count >= 3)
                             {
-                                InfInfo = L1[L1.Count - 1];
+                                InfInfo = Vals[Vals.Count - 1];
                             }
                         }
                         catch (Exception ex)
